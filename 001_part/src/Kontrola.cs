@@ -238,7 +238,7 @@ public class Kontrola : MonoBehaviour {
 		Ptica.GetComponent<Rigidbody>().isKinematic = false;
 		Ptica.GetComponent<Rigidbody>().velocity = new Vector3(2, 0, 0);
 		Ptica.GetComponent<Rigidbody>().AddForce(0, 7, 0, ForceMode.Impulse);
-		
+		StartCoroutine("PrvoCekanje");
 	}
 	
 	IEnumerator PrvoCekanje()

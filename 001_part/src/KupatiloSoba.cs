@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections;
+
+public class KupatiloSoba : MonoBehaviour {
+	
+	public static bool pisaTrenutnoZbogOnResume = false;
+}
