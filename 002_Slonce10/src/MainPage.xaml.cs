@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Device.Location;
 using System.Globalization;
 using System.IO;
 using System.IO.IsolatedStorage;
@@ -13,20 +12,16 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Info;
-using Microsoft.Phone.Notification;
 using Microsoft.Phone.Scheduler;
 using Microsoft.Phone.Tasks;
 using UnityPlayer;
-using BridgeInterface;
 
-using Microsoft.Phone.Shell;
 using System.Windows.Threading;
 using GoogleAds;
 using System.Runtime.InteropServices;
 using Windows.ApplicationModel.Store;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Media.PhoneExtensions;
-using Windows.Storage;
 using vservWindowsPhone;  
 
 namespace Slonce1_0
@@ -113,6 +108,7 @@ namespace Slonce1_0
             // FindObjectOfType returns the first match or null. A null here makes the next line
             // throw and leaves every game request unwired.
             komunikacijaSkripta = UnityEngine.Object.FindObjectOfType<windowsKomunikacija>();
+            PromeniJezik();
 
             komunikacijaSkripta.vs_ContactUs += ContactUS;
             komunikacijaSkripta.vs_Rate += Rate;

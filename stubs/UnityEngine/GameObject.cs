@@ -98,7 +98,7 @@ namespace UnityEngine
 			bool primljena = false;
 			foreach (MonoBehaviour skripta in Scripts())
 			{
-				if (skripta.Message(methodName, args)) primljena = true;
+				EngineHost.Guarded(() => primljena |= skripta.Message(methodName, args));
 			}
 			if (!primljena) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
