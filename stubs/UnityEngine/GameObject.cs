@@ -67,6 +67,7 @@ namespace UnityEngine
 		{
 			if (active == value) return;
 			active = value;
+			Debug.Log(name + (value ? " shown" : " hidden"));
 			foreach (MonoBehaviour skripta in Scripts())
 			{
 				if (skripta.enabled) skripta.Message(value ? "OnEnable" : "OnDisable");

@@ -197,9 +197,20 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Nothing is drawn: a change of the text is printed instead.</summary>
 	public class TextMesh : Component
 	{
-		public string text = "";
+		private string tekst = "";
 		public float characterSize = 1;
+
+		public string text
+		{
+			get { return tekst; }
+			set
+			{
+				if (value != tekst) Debug.Log(name + ": " + value);
+				tekst = value;
+			}
+		}
 	}
 }
