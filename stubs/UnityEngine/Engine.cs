@@ -174,12 +174,12 @@ namespace UnityEngine
 				if (!skripta.started)
 				{
 					skripta.started = true;
-					Guarded(() => skripta.Message("Start"));
+					skripta.Message("Start");
 				}
 			}
 			foreach (MonoBehaviour skripta in aktivne)
 			{
-				Guarded(() => skripta.Message("Update"));
+				skripta.Message("Update");
 			}
 			foreach (GameObject objekat in GameObject.all.ToArray())
 			{
@@ -197,7 +197,7 @@ namespace UnityEngine
 		/// <summary>The app leaves (true) or comes back (false): OnApplicationPause to the active scripts.</summary>
 		public static void ApplicationPause(bool paused)
 		{
-			foreach (MonoBehaviour skripta in ActiveScripts()) Guarded(() => skripta.Message("OnApplicationPause", paused));
+			foreach (MonoBehaviour skripta in ActiveScripts()) skripta.Message("OnApplicationPause", paused);
 		}
 
 		private static List<MonoBehaviour> ActiveScripts()

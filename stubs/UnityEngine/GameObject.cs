@@ -99,7 +99,7 @@ namespace UnityEngine
 			bool primljena = false;
 			foreach (MonoBehaviour skripta in Scripts())
 			{
-				EngineHost.Guarded(() => primljena |= skripta.Message(methodName, args));
+				if (skripta.Message(methodName, args)) primljena = true;
 			}
 			if (!primljena) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
@@ -253,7 +253,7 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<string, double> poziv in invokes.ToArray())
 			{
-				if (poziv.Value <= Time.now && invokes.Remove(poziv)) EngineHost.Guarded(() => Message(poziv.Key));
+				if (poziv.Value <= Time.now && invokes.Remove(poziv)) Message(poziv.Key);
 			}
 			foreach (Coroutine korutina in coroutines.ToArray())
 			{
@@ -261,12 +261,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Calls the method of that name, of any access, if this script has one.</summary>
+		/// <summary>
+		/// Calls the method of that name, of any access, if this script has one; as the engine does,
+		/// an exception in it is logged.
+		/// </summary>
 		internal bool Message(string methodName, params object[] args)
 		{
 			MethodInfo metoda = FindMethod(methodName, args.Length);
 			if (metoda == null) return false;
-			Call(metoda, args);
+			EngineHost.Guarded(() => Call(metoda, args));
 			return true;
 		}
 
