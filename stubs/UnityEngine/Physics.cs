@@ -44,11 +44,6 @@ namespace UnityEngine
 			y = Serialization.SerializedStateReader.Instance.ReadSingle();
 			z = Serialization.SerializedStateReader.Instance.ReadSingle();
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Ray

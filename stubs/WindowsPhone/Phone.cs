@@ -178,7 +178,6 @@ namespace Microsoft.Xna.Framework.Media
 	public sealed class Picture
 	{
 		internal string path;
-		public string Name { get; internal set; }
 	}
 
 	/// <summary>Saves pictures as files in the stand-in's picture folder, a new file each call.</summary>
@@ -190,7 +189,6 @@ namespace Microsoft.Xna.Framework.Media
 		{
 			Directory.CreateDirectory(PictureFolder);
 			Picture slika = new Picture();
-			slika.Name = name;
 			slika.path = Path.Combine(PictureFolder, Path.GetFileNameWithoutExtension(name) + "_" + Guid.NewGuid().ToString("N") + Path.GetExtension(name));
 			using (FileStream fajl = File.Create(slika.path))
 			{
