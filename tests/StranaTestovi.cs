@@ -35,6 +35,13 @@ namespace Testovi
 			PhoneHost.RunUI();
 		}
 
+		// The game's own request, as a SendMessage to the Komunikacija object.
+		private void Igri(string metoda, string arg)
+		{
+			GameObject.Find("Komunikacija").SendMessage(metoda, arg);
+			PhoneHost.RunUI();
+		}
+
 		[Fact]
 		public void StartPovezujeStranuIIgru()
 		{
@@ -102,7 +109,7 @@ namespace Testovi
 		public void ReklamaAdMobIliVserv()
 		{
 			Pokreni(true);
-			Zahtev("vs_Reklame", "");
+			Igri("Reklame", "Shop");
 			Assert.Equal("AdMob test interstitial", PhoneHost.LastShown);
 			Assert.True(strana.reklamaVidljiva);
 			GoogleAds.InterstitialAd.DismissShowing();
@@ -117,7 +124,7 @@ namespace Testovi
 			{
 				Slonce1_0.App.GoogleTestModeTestMode = true;
 			}
-			Zahtev("vs_Reklame", "");
+			Igri("Reklame", "Shop");
 			Assert.Equal("Vserv test ad", PhoneHost.LastShown);
 			Assert.Equal(Visibility.Visible, Loader.Visibility);
 			Assert.True(PhoneHost.PressBack(strana));
@@ -166,7 +173,6 @@ namespace Testovi
 		[Theory]
 		[InlineData("vs_Rate", "", "MarketplaceReviewTask")]
 		[InlineData("vs_ShareUj", "", "ShareLinkTask: My Talking Elephant - Virtual Pet | http://hyperurl.co/mytalkingelly")]
-		[InlineData("vs_More_Apps", "", "Launcher: zune:search?publisher=TALDEVO D.O.O. NIŠ")]
 		[InlineData("vs_Lajkuj", "", "WebBrowserTask: https://www.facebook.com/Taldevo")]
 		[InlineData("vs_Lajkuj_2", "", "WebBrowserTask: https://www.facebook.com/pages/Talking-Games/000000000000000")]
 		[InlineData("vs_Tvitni", "", "WebBrowserTask: https://twitter.com/intent/tweet?text=My Talking Elly")]
@@ -175,10 +181,12 @@ namespace Testovi
 		[InlineData("vs_zaprati_youtube", "", "WebBrowserTask: https://www.youtube.com/channel/YOUR_CHANNEL_ID")]
 		[InlineData("vs_OtvoriLinkIgra", "12", "WebBrowserTask: http://windowsphone.com/s?appId=9fbbe945")]
 		[InlineData("vs_OtvoriLinkIgra", "15", "WebBrowserTask: http://windowsphone.com/s?appId=c5edf95c")]
+		[InlineData("MoreApps", "x", "Launcher: zune:search?publisher=TALDEVO D.O.O. NIŠ")]
 		public void LinkoviIDeljenje(string polje, string arg, string pocetak)
 		{
 			Pokreni(true);
-			Zahtev(polje, arg);
+			if (polje.StartsWith("vs_")) Zahtev(polje, arg);
+			else Igri(polje, arg);
 			Assert.StartsWith(pocetak, PhoneHost.LastShown);
 		}
 

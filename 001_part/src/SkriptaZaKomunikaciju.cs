@@ -55,7 +55,11 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 
     public void Reklame(string odakle)
     {
-
+        windowsKomunikacija wk = FindObjectOfType<windowsKomunikacija>();
+        if (wk != null && wk.vs_Reklame != null)
+        {
+            wk.vs_Reklame(odakle);
+        }
     }
 
     public void ObustaviReklame()
@@ -65,7 +69,11 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 
     public void MoreApps(string bilosta)
     {
-
+        windowsKomunikacija wk = FindObjectOfType<windowsKomunikacija>();
+        if (wk != null && wk.vs_More_Apps != null)
+        {
+            wk.vs_More_Apps(bilosta);
+        }
     }
 
     public void DaLiJeUlaz(string biloSta)
