@@ -66,6 +66,8 @@ namespace Testovi
 			igra.PovecajBroj();
 			Assert.Equal(pocetak + 35, igra.Bandere[0].transform.position.x);
 			Assert.True(igra.Bombone[0].activeSelf);
+			for (int i = 0; i < 10; i++) igra.PovecajBroj();
+			Assert.Equal(pocetak + 70, igra.Bandere[0].transform.position.x);
 		}
 
 		[Fact]
@@ -80,6 +82,17 @@ namespace Testovi
 			Assert.True(igra.KrajEkran.activeSelf);
 			Assert.False(igra.HUD.activeSelf);
 			Assert.Equal("5", igra.HighScoreText.text);
+			EngineHost.ApplicationPause(true);
+			Assert.False(igra.PauzaMeni.activeSelf);
+
+			Telefon.Scena druga = new Telefon.Scena();
+			PlayerPrefs.SetInt("HighScoreFlappy", 8);
+			druga.miniGames.SetActive(true);
+			EngineHost.Step(0.02f);
+			druga.flappy.PovecajBroj();
+			druga.flappy.KrajIgre();
+			Assert.Equal(8, PlayerPrefs.GetInt("HighScoreFlappy"));
+			Assert.Equal("8", druga.flappy.HighScoreText.text);
 		}
 
 		[Theory]

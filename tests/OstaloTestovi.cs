@@ -86,6 +86,9 @@ namespace Testovi
 			Assert.True(jabuka.JednakiSu(druga));
 			druga.redniBrojHrane = 3;
 			Assert.False(jabuka.JednakiSu(druga));
+			druga.redniBrojHrane = 2;
+			druga.tipHrane = 2;
+			Assert.False(jabuka.JednakiSu(druga));
 			jabuka.SmanjiKolicinuZaJedan();
 			jabuka.SmanjiKolicinuZaJedan();
 			Assert.Equal(-1, jabuka.kolicinaHrane);

@@ -117,6 +117,7 @@ namespace Testovi
 		[InlineData("xDugme", false, "DnevnaSoba")]
 		[InlineData("escape", false, "DnevnaSoba")]
 		[InlineData("xDugme", true, "Frizider")]
+		[InlineData("escape", true, "Frizider")]
 		public void IzlazIzShopaIdeKrozKontroluProtoka(string kako, bool frizider, string ekran)
 		{
 			KontrolaProtokaKrozEkrane.upaliPrethodniFrizider = frizider;

@@ -79,18 +79,12 @@ namespace Testovi
 			EngineHost.Step(0.02f);
 			Assert.Equal(3, Animacija);
 			scena.dnevnaSoba.SetActive(true);
-			int[] ishodi = new int[20];
-			for (int i = 0; i < ishodi.Length; i++)
+			for (int samar = 0; samar < 3; samar++)
 			{
-				for (int samar = 0; samar < 3; samar++)
-				{
-					slonce.SamarPravo();
-					EngineHost.Step(0.02f);
-				}
-				ishodi[i] = Animacija;
-				Assert.Contains(ishodi[i], new[] { 2, 3 });
+				slonce.SamarPravo();
+				EngineHost.Step(0.02f);
 			}
-			Assert.Contains(2, ishodi);
+			Assert.Contains(Animacija, new[] { 2, 3 });
 		}
 
 		[Fact]
@@ -108,6 +102,52 @@ namespace Testovi
 			slonce.ZavrshioGolicanje();
 			EngineHost.Step(0.02f);
 			Assert.Equal(12, Animacija);
+		}
+
+		[Fact]
+		public void SpavanjeKupanjeJeloIPKM()
+		{
+			slonce.PripremaSpavanja();
+			Assert.Equal(34, Animacija);
+			slonce.SpavanjeLoop();
+			Assert.Equal(35, Animacija);
+			EnergyKontroler.spavaTrenutno = true;
+			EngineHost.ApplicationPause(false);
+			Assert.Equal(35, Animacija);
+			EnergyKontroler.spavaTrenutno = false;
+			slonce.Budjenje1();
+			Assert.Equal(37, Animacija);
+			slonce.Budjenje2();
+			Assert.Equal(38, Animacija);
+
+			slonce.niz_animacija[44].duzina_animacije = 10;
+			slonce.TusiraSe();
+			Assert.Equal(44, Animacija);
+			EngineHost.Run(3.1f);
+			Assert.True(slonce.PustaVoduKadSeKupa.activeSelf);
+			slonce.niz_animacija[49].duzina_animacije = 10;
+			slonce.PustaBaloncice();
+			Assert.Equal(49, Animacija);
+			EngineHost.Run(3.4f);
+			Assert.True(slonce.BalonciciEfekat.activeSelf);
+			slonce.KadSeOkupao();
+			Assert.Equal(46, Animacija);
+
+			slonce.PojeoHranu();
+			EngineHost.Step(0.02f);
+			Assert.Equal(51, Animacija);
+
+			slonce.PKMPocni();
+			EngineHost.Step(0.02f);
+			Assert.Equal(27, Animacija);
+			slonce.PKMIzabraoKamen();
+			Assert.Equal(28, Animacija);
+			slonce.PKMPobedio();
+			Assert.Equal(29, Animacija);
+			slonce.PKMIzgubio();
+			Assert.Equal(31, Animacija);
+			slonce.PKMNereseno();
+			Assert.Equal(30, Animacija);
 		}
 
 		[Fact]

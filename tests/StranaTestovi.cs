@@ -141,6 +141,17 @@ namespace Testovi
 			Assert.Equal("Store purchase: DoubleCoins not paid", PhoneHost.LastShown);
 			Assert.Equal(Visibility.Collapsed, Loader.Visibility);
 			Assert.False(PlayerPrefs.HasKey("DoubleCoins"));
+			Pomoc.Tap(360, 1160 - 80 * 1);
+			PhoneHost.RunUI();
+			Assert.Equal("Store purchase: consumable1 not paid", PhoneHost.LastShown);
+			Assert.Empty(CurrentApp.Fulfilled);
+			Assert.False(PlayerPrefs.HasKey("InApp1"));
+
+			CurrentApp.MarkPaid("DoubleCoins");
+			Pomoc.Tap(360, 1160 - 80 * 6);
+			PhoneHost.RunUI();
+			Assert.True(PlayerPrefs.HasKey("DoubleCoins"));
+			Assert.False(scena.shop.Dugmici[10].gameObject.activeSelf);
 
 			CurrentApp.MarkPaid("consumable2");
 			Pomoc.Tap(360, 1160 - 80 * 2);
@@ -148,6 +159,18 @@ namespace Testovi
 			Assert.Equal(new[] { "consumable2" }, CurrentApp.Fulfilled);
 			Assert.True(PlayerPrefs.HasKey("InApp2"));
 			Assert.False(scena.shop.Dugmici[12].gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void KupovinaBezMrezeNeStizeDoStora()
+		{
+			Pokreni(true);
+			PhoneHost.Online = false;
+			scena.komunikacija.InAppKupovina("InApp1");
+			PhoneHost.RunUI();
+			Assert.Equal("MessageBox: No internet connection. Please try again later", PhoneHost.LastShown);
+			Assert.Equal(Visibility.Collapsed, Loader.Visibility);
+			Assert.DoesNotContain(PhoneHost.Shown, prikaz => prikaz.StartsWith("Store purchase"));
 		}
 
 		[Fact]
@@ -213,8 +236,10 @@ namespace Testovi
 			Assert.Equal("Pospan sam", System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings["3"]);
 			Zahtev("vs_Otkazi_sve_notifikacije", "3");
 			Assert.Null(ScheduledActionService.Find("3"));
+			scena.windowsKomunikacija.vs_Zakazi_notifikaciju("Gladan sam", DateTime.Now.AddHours(1), 4);
+			PhoneHost.RunUI();
 			Zahtev("vs_Otkazi_sve_notifikacije", "9");
-			Assert.Empty(ScheduledActionService.Actions);
+			Assert.NotNull(ScheduledActionService.Find("4"));
 		}
 
 		[Fact]

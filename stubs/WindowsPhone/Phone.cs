@@ -1,6 +1,7 @@
-// Stand-in for the Windows Phone 8 SDK's phone side (Microsoft.Phone, isolated storage settings and
-// the XNA media library): the page, device info, scheduled actions and launcher tasks. Tasks print
-// what they would show and keep it in PhoneHost.Shown; PhoneHost is the host's side of the phone.
+// Stand-in for the Windows Phone 8 SDK's phone side (Microsoft.Phone, isolated storage settings,
+// the phone's network state and the XNA media library): the page, device info, scheduled actions
+// and launcher tasks. Tasks print what they would show and keep it in PhoneHost.Shown; PhoneHost
+// is the host's side of the phone.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -173,6 +174,18 @@ namespace System.IO.IsolatedStorage
 	}
 }
 
+namespace System.Net.NetworkInformation
+{
+	/// <summary>The phone's network: up or down as the host side sets PhoneHost.Online.</summary>
+	public static class NetworkInterface
+	{
+		public static bool GetIsNetworkAvailable()
+		{
+			return System.Windows.PhoneHost.Online;
+		}
+	}
+}
+
 namespace Microsoft.Xna.Framework.Media
 {
 	public sealed class Picture
@@ -217,13 +230,15 @@ namespace System.Windows
 	{
 		public static readonly List<string> Shown = new List<string>();
 		public static Content Screen = new Content();
+		public static bool Online = true;
 
 		public static string LastShown { get { return Shown.Count == 0 ? null : Shown[Shown.Count - 1]; } }
 
-		/// <summary>A fresh phone: nothing shown or queued, no settings, actions or pictures kept.</summary>
+		/// <summary>A fresh phone, online: nothing shown or queued, no settings, actions or pictures kept.</summary>
 		public static void Reset()
 		{
 			Shown.Clear();
+			Online = true;
 			Screen = new Content();
 			Dispatcher.UI.queue.Clear();
 			System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Clear();
