@@ -214,8 +214,10 @@ public class Kontrola : MonoBehaviour {
 				PauzaMeni.SetActive(true);				
 			}
 			
-			// This releases the button remembered at press, even if the finger lifts elsewhere.
+			// This releases the button remembered at press, even if the finger lifts elsewhere, and
+			// forgets it.
 			AnimacijaDugmeta(pom, 1);
+			pom = string.Empty;
 		}
 
 		if (Input.GetKeyDown(KeyCode.A))
