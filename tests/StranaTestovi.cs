@@ -191,6 +191,17 @@ namespace Testovi
 			PhoneHost.RunUI();
 			Assert.Equal("MessageBox: Purchase problem. Please try again later", PhoneHost.LastShown);
 			Assert.Equal(Visibility.Collapsed, Loader.Visibility);
+
+			Pokreni(true);
+			CurrentApp.Reachable = false;
+			foreach (string proizvod in new[] { "DoubleCoins", "InApp1" })
+			{
+				PhoneHost.Shown.Clear();
+				scena.komunikacija.InAppKupovina(proizvod);
+				PhoneHost.RunUI();
+				Assert.Equal("MessageBox: Purchase problem. Please try again later", PhoneHost.LastShown);
+				Assert.Equal(Visibility.Collapsed, Loader.Visibility);
+			}
 		}
 
 		[Theory]
@@ -225,10 +236,12 @@ namespace Testovi
 		public void NotifikacijeSeZakazujuZamenjujuIOtkazuju()
 		{
 			Pokreni(true);
-			scena.windowsKomunikacija.vs_Zakazi_notifikaciju("Gladan sam", DateTime.Now.AddHours(1), 3);
+			DateTime vreme = DateTime.Now.AddHours(1);
+			scena.windowsKomunikacija.vs_Zakazi_notifikaciju("Gladan sam", vreme, 3);
 			PhoneHost.RunUI();
 			ScheduledAction prva = ScheduledActionService.Find("3");
 			Assert.IsType<ResourceIntensiveTask>(prva);
+			Assert.Equal(vreme, prva.BeginTime);
 			Assert.Equal("Gladan sam", System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings["3"]);
 			scena.windowsKomunikacija.vs_Zakazi_notifikaciju("Pospan sam", DateTime.Now.AddHours(2), 3);
 			PhoneHost.RunUI();

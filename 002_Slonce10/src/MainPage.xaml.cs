@@ -461,7 +461,7 @@ namespace Slonce1_0
 
         /// <summary>
         /// The async void method returns at the first await, so the caller cannot observe failures.
-        /// They are caught here, and the outer catch swallows errors such as the listing load
+        /// They are caught here, and the outer catch reports errors such as the listing load
         /// failing.
         /// </summary>
         async private void KupovinaDurable(string item)
@@ -525,7 +525,8 @@ namespace Slonce1_0
             }
             catch (Exception e)
             {
-
+                MessageBox.Show("Purchase problem. Please try again later");
+                moj_loader.Visibility = System.Windows.Visibility.Collapsed;
             }
         }
 
@@ -601,7 +602,8 @@ namespace Slonce1_0
             }
             catch (Exception e)
             {
-
+                MessageBox.Show("Purchase problem. Please try again later");
+                moj_loader.Visibility = System.Windows.Visibility.Collapsed;
             }
         }
 
@@ -776,8 +778,8 @@ namespace Slonce1_0
         /// <summary>
         /// The notification text is stored in application settings under the id string. Presumably
         /// it is read elsewhere by that key. Any existing task with the same name is removed first,
-        /// because Add throws on a duplicate name. intervalUntilReminder is computed but not used
-        /// for scheduling.
+        /// because Add throws on a duplicate name. The task begins at the requested time and carries
+        /// the text as its description; intervalUntilReminder is computed but not used.
         /// </summary>
         private void ZakaziNotifVS(int notifId, string poruka, DateTime vremeZakazivanja)
         {
@@ -808,6 +810,8 @@ namespace Slonce1_0
             }
 
             ART = new ResourceIntensiveTask(name);
+            ART.BeginTime = vremeZakazivanja;
+            ART.Description = poruka;
 
             try
             {
@@ -1038,8 +1042,8 @@ namespace Slonce1_0
         /// <summary>
         /// The image is path-relative to the app package. With CreateOptions set to None, decoding
         /// starts immediately so ImageOpened fires. The catch covers only setup: exceptions inside
-        /// the ImageOpened handler are not caught, and if the image never opens, the loader stays
-        /// visible.
+        /// the ImageOpened handler are not caught. If the image fails, ImageFailed collapses the
+        /// loader.
         /// </summary>
         private void ShareSlikeDefault(string putanja)
         {
@@ -1053,6 +1057,7 @@ namespace Slonce1_0
 
                     BitmapImage img = new BitmapImage(new Uri(putanja, UriKind.Relative));
                     img.CreateOptions = BitmapCreateOptions.None;
+                    img.ImageFailed += (s, e) => moj_loader.Visibility = System.Windows.Visibility.Collapsed;
 
                     img.ImageOpened += (s, e) =>
                     {

@@ -82,6 +82,7 @@ namespace Microsoft.Phone.Scheduler
 		}
 
 		public string Name { get; private set; }
+		public DateTime BeginTime { get; set; }
 	}
 
 	public sealed class ResourceIntensiveTask : ScheduledAction
@@ -89,9 +90,11 @@ namespace Microsoft.Phone.Scheduler
 		public ResourceIntensiveTask(string name) : base(name)
 		{
 		}
+
+		public string Description { get; set; }
 	}
 
-	/// <summary>Keeps actions by name: Add refuses a name in use, Remove an unknown one.</summary>
+	/// <summary>Keeps actions by name: Add refuses a name in use, Remove an unknown one, and a task with no description.</summary>
 	public static class ScheduledActionService
 	{
 		public static readonly Dictionary<string, ScheduledAction> Actions = new Dictionary<string, ScheduledAction>();
@@ -105,6 +108,8 @@ namespace Microsoft.Phone.Scheduler
 		public static void Add(ScheduledAction action)
 		{
 			if (Actions.ContainsKey(action.Name)) throw new InvalidOperationException("An action named " + action.Name + " already exists.");
+			ResourceIntensiveTask zadatak = action as ResourceIntensiveTask;
+			if (zadatak != null && string.IsNullOrEmpty(zadatak.Description)) throw new ArgumentException("The task's description is empty.");
 			Actions.Add(action.Name, action);
 		}
 

@@ -1,6 +1,6 @@
 // Stand-in for the Windows Phone store (Windows.ApplicationModel.Store) and Windows.System.Launcher.
 // The store holds only what the host lists; it answers unpaid: a purchase activates a licence only
-// when a test's own call marked that product as paid.
+// when a test's own call marked that product as paid. The host can make the store unreachable.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -42,6 +42,7 @@ namespace Windows.ApplicationModel.Store
 		private static readonly HashSet<string> paid = new HashSet<string>();
 		public static readonly List<string> Fulfilled = new List<string>();
 		public static LicenseInformation LicenseInformation { get; private set; }
+		public static bool Reachable;
 
 		static CurrentApp()
 		{
@@ -51,6 +52,7 @@ namespace Windows.ApplicationModel.Store
 		internal static void Reset()
 		{
 			listing = new ListingInformation();
+			Reachable = true;
 			LicenseInformation = new LicenseInformation();
 			paid.Clear();
 			Fulfilled.Clear();
@@ -75,6 +77,7 @@ namespace Windows.ApplicationModel.Store
 
 		public static Task<ListingInformation> LoadListingInformationAsync()
 		{
+			if (!Reachable) return Task.FromException<ListingInformation>(new Exception("The store service is unreachable."));
 			return Task.FromResult(listing);
 		}
 

@@ -21,6 +21,10 @@ namespace System.Windows
 	{
 	}
 
+	public class ExceptionRoutedEventArgs : RoutedEventArgs
+	{
+	}
+
 	public struct Size
 	{
 		public double Width;
@@ -176,6 +180,7 @@ namespace System.Windows.Media.Imaging
 	{
 		public BitmapCreateOptions CreateOptions { get; set; }
 		public event EventHandler<RoutedEventArgs> ImageOpened;
+		public event EventHandler<ExceptionRoutedEventArgs> ImageFailed;
 
 		public BitmapImage(Uri uriSource)
 		{
@@ -183,6 +188,7 @@ namespace System.Windows.Media.Imaging
 			{
 				bitmap = SKBitmap.Decode(Path.Combine(AppContext.BaseDirectory, uriSource.OriginalString));
 				if (bitmap != null && ImageOpened != null) ImageOpened(this, new RoutedEventArgs());
+				if (bitmap == null && ImageFailed != null) ImageFailed(this, new ExceptionRoutedEventArgs());
 			});
 		}
 	}
