@@ -94,7 +94,7 @@ namespace Microsoft.Phone.Scheduler
 		public string Description { get; set; }
 	}
 
-	/// <summary>Keeps actions by name: Add refuses a name in use, Remove an unknown one, and a task with no description.</summary>
+	/// <summary>Keeps actions by name: Add refuses a name in use or a task with no description, Remove an unknown one.</summary>
 	public static class ScheduledActionService
 	{
 		public static readonly Dictionary<string, ScheduledAction> Actions = new Dictionary<string, ScheduledAction>();
