@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's Windows Phone side (UnityPlayer.UnityApp and the WinRT bridge):
-// it keeps what the page hands it for the host to read, and the host finishes the loading.
+// it keeps the resolutions and orientation that the page hands it for the host to read, and the
+// host finishes the loading.
 using System;
 
 namespace UnityPlayer
@@ -7,14 +8,13 @@ namespace UnityPlayer
 	public static class UnityApp
 	{
 		private static Action loadedCallback;
-		public static object Bridge { get; private set; }
 		public static int NativeWidth { get; private set; }
 		public static int NativeHeight { get; private set; }
 		public static int RenderWidth { get; private set; }
 		public static int RenderHeight { get; private set; }
 		public static int Orientation { get; private set; }
 
-		public static void SetBridge(object bridge) { Bridge = bridge; }
+		public static void SetBridge(object bridge) { }
 		public static void SetLoadedCallback(Action callback) { loadedCallback = callback; }
 
 		public static void SetNativeResolution(int width, int height)

@@ -137,11 +137,9 @@ namespace System.Windows.Controls
 
 	public class DrawingSurfaceBackgroundGrid : Grid
 	{
-		public object BackgroundContentProvider { get; private set; }
-		public object BackgroundManipulationHandler { get; private set; }
-
-		public void SetBackgroundContentProvider(object provider) { BackgroundContentProvider = provider; }
-		public void SetBackgroundManipulationHandler(object handler) { BackgroundManipulationHandler = handler; }
+		// Nothing draws or takes touches here.
+		public void SetBackgroundContentProvider(object provider) { }
+		public void SetBackgroundManipulationHandler(object handler) { }
 	}
 }
 
@@ -164,8 +162,7 @@ namespace System.Windows.Media.Imaging
 {
 	public enum BitmapCreateOptions
 	{
-		None,
-		DelayCreation
+		None
 	}
 
 	public class BitmapSource
