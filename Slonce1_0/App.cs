@@ -9,7 +9,7 @@ namespace Slonce1_0
     public partial class App : Application
     {
         public static bool vservTestMode = true;
-        public static bool GoogleTestModeTestMode = true;
+        public static bool GoogleTestMode = true;
 
         public static string vServId = "YOUR_VSERV_ZONE_ID";
         public static string GoogleInterstitialId = "YOUR_ADMOB_INTERSTITIAL_ID";

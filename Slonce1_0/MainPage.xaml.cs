@@ -42,7 +42,7 @@ namespace Slonce1_0
         public bool reklamaVidljiva = false;
 
         private InterstitialAd GoogleinterstitialAd;
-        private Boolean GooglAdMobUcitan = false;
+        private Boolean GoogleAdMobUcitan = false;
         private System.Threading.Timer timer;
         /// <summary>
         /// Static and set only in Unity_Loaded. Every handler that calls into it, including
@@ -50,7 +50,7 @@ namespace Slonce1_0
         /// </summary>
         public static windowsKomunikacija komunikacijaSkripta;
 
-        private VservAdControl VMB;
+        private VservAdControl vservAdControl;
 
         public string receipt;
 
@@ -66,7 +66,7 @@ namespace Slonce1_0
             // Setup WinRTBridge
             var bridge = new WinRTBridge.WinRTBridge();
 
-            // Inititalize Unity
+            // Initialize Unity
             UnityPlayer.UnityApp.SetBridge(bridge);
             InitializeComponent();
 
@@ -89,11 +89,11 @@ namespace Slonce1_0
                 // caught here.
                 Dispatcher.BeginInvoke(() =>
                 {                    
-                    VMB = VservAdControl.Instance;                    
-                    VMB.SetTestMode(App.vservTestMode);
-                    VMB.VservAdClosed += VACCallback_OnVservAdClosing;
-                    VMB.VservAdError += VACCallback_OnVservAdNetworkError;
-                    VMB.VservAdNoFill += VACCallback_OnVservAdNoFill;
+                    vservAdControl = VservAdControl.Instance;                    
+                    vservAdControl.SetTestMode(App.vservTestMode);
+                    vservAdControl.VservAdClosed += VACCallback_OnVservAdClosing;
+                    vservAdControl.VservAdError += VACCallback_OnVservAdNetworkError;
+                    vservAdControl.VservAdNoFill += VACCallback_OnVservAdNoFill;
                 });
             }
             catch (Exception)
@@ -101,7 +101,7 @@ namespace Slonce1_0
                 
             }           
 
-            // ADMOD
+            // AdMob
 
             LoadujAdMobInterstitial();
             
@@ -149,7 +149,7 @@ namespace Slonce1_0
         /// fills this request behind the loader overlay. The loader stays visible until one of the
         /// Vserv callbacks collapses it. Nothing is shown while offline.
         /// </summary>
-        private void Reklame(string aaa)
+        private void Reklame(string odakle)
         {
             try
             {
@@ -157,7 +157,7 @@ namespace Slonce1_0
                 {
                     if (isOnline() == true)
                     {
-                        if (GooglAdMobUcitan == true)
+                        if (GoogleAdMobUcitan == true)
                         {
                             GoogleinterstitialAd.ShowAd();
                             reklamaVidljiva = true;
@@ -168,7 +168,7 @@ namespace Slonce1_0
                             // The loader is shown before DisplayAd so that back presses are
                             // cancelled while the Vserv ad is loading.
                             moj_loader.Visibility = System.Windows.Visibility.Visible;
-                            VMB.DisplayAd(App.vServId, DrawingSurfaceBackground);
+                            vservAdControl.DisplayAd(App.vServId, DrawingSurfaceBackground);
                         }                        
                     }
                    
@@ -200,10 +200,10 @@ namespace Slonce1_0
                     GoogleinterstitialAd.FailedToReceiveAd += OnFailedToReceiveAd;
 
                     // Load an advertisement.
-                    GooglAdMobUcitan = false;
-                    var AdRequest = new AdRequest();
-                    AdRequest.ForceTesting = App.GoogleTestModeTestMode;
-                    GoogleinterstitialAd.LoadAd(AdRequest);
+                    GoogleAdMobUcitan = false;
+                    var adRequest = new AdRequest();
+                    adRequest.ForceTesting = App.GoogleTestMode;
+                    GoogleinterstitialAd.LoadAd(adRequest);
             }
             catch (Exception)
             {
@@ -223,7 +223,7 @@ namespace Slonce1_0
 
             try
             {            	
-                VMB.Release();
+                vservAdControl.Release();
             }
             catch (Exception)
             {
@@ -258,7 +258,7 @@ namespace Slonce1_0
         {
             try
             {
-                GooglAdMobUcitan = true;
+                GoogleAdMobUcitan = true;
             }
             catch (Exception)
             {
@@ -299,7 +299,7 @@ namespace Slonce1_0
         }
 
         /// <summary>
-        /// Only clears the visibility flag. GooglAdMobUcitan stays false, so the next Reklame falls
+        /// Only clears the visibility flag. GoogleAdMobUcitan stays false, so the next Reklame falls
         /// back to Vserv and retries AdMob.
         /// </summary>
         void OnFailedToReceiveAd(object sender, AdErrorEventArgs errorCode)
@@ -779,12 +779,11 @@ namespace Slonce1_0
         /// The notification text is stored in application settings under the id string. Presumably
         /// it is read elsewhere by that key. Any existing task with the same name is removed first,
         /// because Add throws on a duplicate name. The task begins at the requested time and carries
-        /// the text as its description; intervalUntilReminder is computed but not used.
+        /// the text as its description.
         /// </summary>
         private void ZakaziNotifVS(int notifId, string poruka, DateTime vremeZakazivanja)
         {
-            string name;
-            name = notifId.ToString();
+            string name = notifId.ToString();
 
             IsolatedStorageSettings settings = IsolatedStorageSettings.ApplicationSettings;
             try
@@ -797,25 +796,23 @@ namespace Slonce1_0
 
             }
 
-            var intervalUntilReminder = vremeZakazivanja.Subtract(DateTime.Now);
-
             // The as cast gives null for an action of another type with the same name. In that
             // case nothing is removed, and the Add below fails silently.
-            ResourceIntensiveTask ART = ScheduledActionService.Find(name) as ResourceIntensiveTask;
+            ResourceIntensiveTask task = ScheduledActionService.Find(name) as ResourceIntensiveTask;
 
-            if (ART != null)
+            if (task != null)
             {
                 OtkaziNotifVS(name);
 
             }
 
-            ART = new ResourceIntensiveTask(name);
-            ART.BeginTime = vremeZakazivanja;
-            ART.Description = poruka;
+            task = new ResourceIntensiveTask(name);
+            task.BeginTime = vremeZakazivanja;
+            task.Description = poruka;
 
             try
             {
-                ScheduledActionService.Add(ART);
+                ScheduledActionService.Add(task);
             }
             catch (Exception)
             {
@@ -868,11 +865,11 @@ namespace Slonce1_0
             catch (Exception e)
             {
                 
-                WebBrowserTask proveriUpdate = new WebBrowserTask
+                WebBrowserTask webBrowserTask = new WebBrowserTask
                 {
                     URL = "https://twitter.com/Taldevo"
                 };
-                proveriUpdate.Show();
+                webBrowserTask.Show();
             }
         }
 
@@ -887,9 +884,9 @@ namespace Slonce1_0
                 Dispatcher.BeginInvoke(() =>
                 {
                     // Launch an InAppBrowser in the Initial Uri
-                    WebBrowserTask webBrowserTask2 = new WebBrowserTask();
-                    webBrowserTask2.URL = "https://twitter.com/intent/tweet?text=" + tekst;
-                    webBrowserTask2.Show();
+                    WebBrowserTask webBrowserTask = new WebBrowserTask();
+                    webBrowserTask.URL = "https://twitter.com/intent/tweet?text=" + tekst;
+                    webBrowserTask.Show();
                 });
 
             }
@@ -1189,9 +1186,7 @@ namespace Slonce1_0
         {
             try
             {
-                CultureInfo myCurrentLanugage = CultureInfo.CurrentUICulture;
-
-                string LocalLanguage = myCurrentLanugage.TwoLetterISOLanguageName;
+                string LocalLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
                 String language = "Engleski";
                 switch (LocalLanguage)
                 {
@@ -1300,9 +1295,7 @@ namespace Slonce1_0
         /// </summary>
         public static Boolean isOnline()
         {
-            Boolean network = false;
-            network = NetworkInterface.GetIsNetworkAvailable();
-            return network;
+            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         #endregion
@@ -1335,7 +1328,7 @@ namespace Slonce1_0
                 {
                     var renderResolution = (Size)resolution;
                     var appAspect = host.ActualHeight / host.ActualWidth;
-                    var renderAspect = (double)renderResolution.Height / (double)renderResolution.Width;
+                    var renderAspect = renderResolution.Height / renderResolution.Width;
                     if (Math.Abs(appAspect - renderAspect) < 0.01)
                     {
                         renderWidth = (int)renderResolution.Width;

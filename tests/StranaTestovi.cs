@@ -115,14 +115,14 @@ namespace Testovi
 			GoogleAds.InterstitialAd.DismissShowing();
 			Assert.False(strana.reklamaVidljiva);
 
-			Slonce1_0.App.GoogleTestModeTestMode = false;
+			Slonce1_0.App.GoogleTestMode = false;
 			try
 			{
 				Pokreni(true);
 			}
 			finally
 			{
-				Slonce1_0.App.GoogleTestModeTestMode = true;
+				Slonce1_0.App.GoogleTestMode = true;
 			}
 			Igri("Reklame", "Shop");
 			Assert.Equal("Vserv test ad", PhoneHost.LastShown);
