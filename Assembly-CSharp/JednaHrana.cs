@@ -9,10 +9,10 @@ public struct JednaHrana
 
 	public int idHrane;
 
-	public bool JednakiSu(JednaHrana pom2)
+	public bool JednakiSu(JednaHrana drugaHrana)
 	{
 		// Quantity and id are ignored when comparing.
-		if(tipHrane == pom2.tipHrane && redniBrojHrane == pom2.redniBrojHrane) return true;
+		if(tipHrane == drugaHrana.tipHrane && redniBrojHrane == drugaHrana.redniBrojHrane) return true;
 		return false;
 	}
 

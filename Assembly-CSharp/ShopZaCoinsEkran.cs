@@ -989,7 +989,7 @@ public class ShopZaCoinsEkran : MonoBehaviour, UnityEngine.IUnitySerializable
         // The screen point is pushed 4.71 units along Z before the ray is built, and only hits
         // within 30 units count. If nothing is hit, the result is an empty name that matches no
         // case in KlikNa2DObjekat.
-        Ray ray = HudCamera.ScreenPointToRay(tach + (Vector3.forward * (4.71f)));
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
         if (Physics.Raycast(ray, out hit, 30f))
         {
             return hit.transform.name;
@@ -1085,8 +1085,7 @@ public class ShopZaCoinsEkran : MonoBehaviour, UnityEngine.IUnitySerializable
             this.PozicijeDugmica = new UnityEngine.Vector3[UnityEngine.Serialization.SerializedStateReader.Instance.ReadInt32()];
             for (int i = 0; i < this.PozicijeDugmica.Length; i++)
             {
-                UnityEngine.Vector3 pozicijeDugmica;
-                pozicijeDugmica = default(UnityEngine.Vector3);
+                UnityEngine.Vector3 pozicijeDugmica = default(UnityEngine.Vector3);
                 pozicijeDugmica.Unity_Deserialize(depth + 1);
                 this.PozicijeDugmica[i] = pozicijeDugmica;
             }
@@ -1263,61 +1262,61 @@ public class ShopZaCoinsEkran : MonoBehaviour, UnityEngine.IUnitySerializable
     /// </summary>
     public static unsafe long InvokeButtonAnimation(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).AnimacijaDugmeta(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])), ((int)args[1]));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).AnimacijaDugmeta(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])), ((int)args[1]));
         return -1;
     }
 
     public static unsafe long InvokeClickOn2DObject(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).KlikNa2DObjekat(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).KlikNa2DObjekat(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])));
         return -1;
     }
 
     public static unsafe long InvokeOnApplicationPause(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnApplicationPause((*((sbyte*)args)) != 0);
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnApplicationPause((*((sbyte*)args)) != 0);
         return -1;
     }
 
     public static unsafe long InvokeOnDisable(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnDisable();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnDisable();
         return -1;
     }
 
     public static unsafe long InvokeOnEnable(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnEnable();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).OnEnable();
         return -1;
     }
 
     public static unsafe long InvokeSetInviteCount(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiBrojInvajtova();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiBrojInvajtova();
         return -1;
     }
 
     public static unsafe long InvokeSetPrice(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiCenu(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])), ((int)args[1]));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiCenu(System.Runtime.InteropServices.Marshal.PtrToStringUni(((System.IntPtr)args[0])), ((int)args[1]));
         return -1;
     }
 
     public static unsafe long InvokeSetCoinPicture(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiCoinSliku();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiCoinSliku();
         return -1;
     }
 
     public static unsafe long InvokeSetButtons(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmice();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmice();
         return -1;
     }
 
     public static unsafe long InvokeSetButtonsAfterCheck(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmicePosleProvere();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmicePosleProvere();
         return -1;
     }
 
@@ -1325,47 +1324,47 @@ public class ShopZaCoinsEkran : MonoBehaviour, UnityEngine.IUnitySerializable
     {
         // Returns a handle to the coroutine's enumerator without starting it; the caller decides
         // whether to run it.
-        return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmicePosleVracanjauIgru());
+        return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).PodesiDugmicePosleVracanjauIgru());
     }
 
     public static unsafe long InvokeCheckVideoAds(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).ProveravajVideoReklame();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).ProveravajVideoReklame();
         return -1;
     }
 
     public static unsafe long InvokeRaycast2DCamera(long instance, long* args)
     {
-        return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RaycastFunct2DCamera((*((UnityEngine.Vector3*)(*((System.IntPtr*)args))))));
+        return WinRTBridge.GCHandledObjects.ObjectToGCHandle(((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).RaycastFunct2DCamera((*((UnityEngine.Vector3*)(*((System.IntPtr*)args))))));
     }
 
     public static unsafe long InvokeStart(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Start();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Start();
         return -1;
     }
 
     public static unsafe long InvokeDeserialize(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize(((int)args[0]));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Deserialize(((int)args[0]));
         return -1;
     }
 
     public static unsafe long InvokeRemapPPtrs(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs(((int)args[0]));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_RemapPPtrs(((int)args[0]));
         return -1;
     }
 
     public static unsafe long InvokeSerialize(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize(((int)args[0]));
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Unity_Serialize(((int)args[0]));
         return -1;
     }
 
     public static unsafe long InvokeUpdate(long instance, long* args)
     {
-        ((ShopZaCoinsEkran)(object)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Update();
+        ((ShopZaCoinsEkran)WinRTBridge.GCHandledObjects.GCHandleToObject(instance)).Update();
         return -1;
     }
 }
